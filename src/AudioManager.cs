@@ -92,7 +92,7 @@ public class AudioManager : MonoBehaviour {
     /// The int Range excludes 3, so a is 0–2 and each clip is equally likely. Pitch is 0.832–1.111.
     /// A ktoreZrodlo other than 1–3 plays nothing, and group 4 cannot be chosen.
     /// </summary>
-    public void AudioRandom(AudioClip clip1, AudioClip clip2, AudioClip clip3, int ktoreZrodlo,float Volum)
+    public void AudioRandom(AudioClip clip1, AudioClip clip2, AudioClip clip3, int ktoreZrodlo,float Volum = 1f)
     {
         int a = Random.Range(0,3);
         float pit = Random.Range(0.832f, 1.111f);

@@ -24,6 +24,7 @@ public class GunControler : MonoBehaviour
 	void OnEnable()
 	{
 		Master.Fire+=Fire;
+		StartCoroutine(CoSekunda());
 	}
 	void OnDisable()
 	{
@@ -72,6 +73,7 @@ public class GunControler : MonoBehaviour
 		
 		if(e!=null)
 		{
+			SmothT.target=e;
 			StartCoroutine(FireEEE());
 		}
 		else
