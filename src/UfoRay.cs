@@ -247,9 +247,9 @@ public class UfoRay : MonoBehaviour
 			}
 
 
-			// When the beam end reaches the saucer, the vehicle costs one life and is released at
+			// When the beam end stops rising at -1.1, the vehicle costs one life and is released at
 			// once. Other objects are held for about one more second.
-			if (this.FinishPunkt.localPosition.y > -1f) {
+			if (this.FinishPunkt.localPosition.y >= -1.1f) {
 
 				liczba += 1 * Time.deltaTime;
 				if (this.ObjektWciagany.gameObject.layer == 14) {

@@ -5,13 +5,12 @@ public class UIFont : MonoBehaviour { }
 
 public class UILabel : MonoBehaviour
 {
-    public enum Effect { None, Shadow, Outline }
+    public enum Effect { None, Outline }
     public string text;
     public UIFont bitmapFont;
     public Effect effectStyle;
-    /// <summary>How many times the label was marked for a redraw.</summary>
-    public int changes { get; private set; }
-    public void MarkAsChanged() { changes++; }
+    /// <summary>Nothing is drawn here, so there is nothing to redraw.</summary>
+    public void MarkAsChanged() { }
 }
 
 public class UISprite : MonoBehaviour

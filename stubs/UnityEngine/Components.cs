@@ -33,10 +33,10 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
     }
 
+    /// <summary>There are no clips here to play.</summary>
     public class Animation : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
         public void Rewind() { }
     }
 

@@ -23,16 +23,7 @@ namespace UnityEngine
 
         public static void Destroy(Object o)
         {
-            GameObject go = o as GameObject;
-            if (go != null) go.Zniszcz();
-            else if (o is Component && !(o is Transform))
-            {
-                Component c = (Component)o;
-                MonoBehaviour mb = c as MonoBehaviour;
-                if (mb != null) mb.Zatrzymaj();
-                c.gameObject.komponenty.Remove(c);
-                c.zniszczony = true;
-            }
+            ((GameObject)o).Zniszcz();
         }
 
         /// <summary>Behaviours of this type on active objects.</summary>
@@ -46,29 +37,18 @@ namespace UnityEngine
             return wynik.ToArray();
         }
 
-        public static Object Instantiate(Object original)
+        /// <summary>Copies the object with its children and components, as Unity copies a prefab.</summary>
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             GameObject go = original as GameObject ?? ((Component)original).gameObject;
             Dictionary<object, object> mapa = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject kopia = Kopiuj(go, null, mapa);
             foreach (object k in mapa.Values)
                 if (k is Component && !(k is Transform)) Przepnij(k, mapa);
-            if (kopia.activeSelf) kopia.Zmiana(true);
-            return (Object)mapa[original];
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            GameObject go = original as GameObject ?? ((Component)original).gameObject;
-            bool aktywny = go.activeSelf;
-            go.aktywny = false;
-            Object wynik = Instantiate(original);
-            go.aktywny = aktywny;
-            GameObject kopia = wynik as GameObject ?? ((Component)wynik).gameObject;
             kopia.transform.position = position;
             kopia.transform.rotation = rotation;
-            if (aktywny) kopia.SetActive(true);
-            return wynik;
+            if (kopia.activeSelf) kopia.Zmiana(true);
+            return (Object)mapa[original];
         }
 
         static GameObject Kopiuj(GameObject go, Transform rodzic, Dictionary<object, object> mapa)

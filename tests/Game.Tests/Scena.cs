@@ -69,6 +69,18 @@ public abstract class Scena
         return typeof(T) == typeof(Transform) ? g.transform as T : g.AddComponent<T>();
     }
 
+    /// <summary>A copy of the prefab from that pool at the origin, turned by obrot about z.</summary>
+    protected static Transform Spawn(Component prefab, string pool = "P", float obrot = 0)
+    {
+        return PoolManager.Pools[pool].Spawn(prefab.transform, Vector3.zero, Quaternion.Euler(0, 0, obrot));
+    }
+
+    /// <summary>The active behaviours of that type.</summary>
+    protected static T[] Aktywne<T>()
+    {
+        return Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+    }
+
     /// <summary>How many active objects have that name: a prefab's spawned copies, as prefabs stay inactive.</summary>
     protected static int Ile(string nazwa)
     {
