@@ -21,6 +21,7 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
+        /// <summary>Destroys a GameObject and its children at once, with their OnDisable.</summary>
         public static void Destroy(Object o)
         {
             ((GameObject)o).Zniszcz();
