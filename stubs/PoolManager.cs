@@ -36,14 +36,13 @@ namespace PathologicalGames
                 wolne.Remove(t);
                 t.position = pos;
                 t.rotation = rot;
-                t.gameObject.SetActive(true);
             }
             else
             {
                 t = (Transform)Instantiate(prefab, pos, rot);
                 lista.Add(t);
-                t.gameObject.SetActive(true);
             }
+            t.gameObject.SetActive(true);
             t.gameObject.Rozeslij("OnSpawned");
             return t;
         }

@@ -12,7 +12,7 @@ namespace UnityEngine
         internal static List<Coroutine> rutyny = new List<Coroutine>();
         static int klatka, krokFixed;
         static double akumulator;
-        const double DlugoscKlatki = 0.02;
+        internal const double DlugoscKlatki = 0.02;
 
         /// <summary>Plays frames of 0.02 s (at least one) for that many seconds, or until Application.Quit.</summary>
         public static void Run(float seconds)
@@ -43,7 +43,6 @@ namespace UnityEngine
             klatka++;
             double dt = DlugoscKlatki * Time.timeScale;
             Time.czas += dt;
-            Time.klatka = (float)DlugoscKlatki;
             Wolaj(null);
             for (akumulator += dt; akumulator >= Time.fixedDeltaTime - 1e-5; akumulator -= Time.fixedDeltaTime)
             {

@@ -203,11 +203,10 @@ namespace UnityEngine
     {
         internal static double czas;
         internal static bool wFixed;
-        internal static float klatka = 0.02f;
         /// <summary>Game time in seconds, scaled by timeScale.</summary>
         public static float time { get { return (float)czas; } }
         /// <summary>The scaled length of this frame; fixedDeltaTime inside the physics step.</summary>
-        public static float deltaTime { get { return wFixed ? fixedDeltaTime : klatka * timeScale; } }
+        public static float deltaTime { get { return wFixed ? fixedDeltaTime : (float)Engine.DlugoscKlatki * timeScale; } }
         public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1;
     }

@@ -69,6 +69,15 @@ public abstract class Scena
         return typeof(T) == typeof(Transform) ? g.transform as T : g.AddComponent<T>();
     }
 
+    /// <summary>A new active object under rodzic, at local x.</summary>
+    protected static GameObject Dziecko(Component rodzic, float x = 0)
+    {
+        GameObject g = new GameObject("Dziecko");
+        g.transform.parent = rodzic.transform;
+        g.transform.localPosition = new Vector3(x, 0, 0);
+        return g;
+    }
+
     /// <summary>A copy of the prefab from that pool at the origin, turned by obrot about z.</summary>
     protected static Transform Spawn(Component prefab, string pool = "P", float obrot = 0)
     {

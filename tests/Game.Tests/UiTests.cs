@@ -5,7 +5,6 @@ using Xunit;
 public class UiTests : Scena
 {
     static void Klik(Component b) { b.gameObject.SetActive(true); b.gameObject.SendMessage("OnClick"); }
-    static GameObject Pod(Transform t) { GameObject g = new GameObject("c"); g.transform.parent = t; return g; }
     static Window Okno() { Window w = Nowy<Window>("Okno"); w.gameObject.SetActive(true); return w; }
     static Org Jezyki()
     {
@@ -79,8 +78,8 @@ public class UiTests : Scena
     }
     static GameObject[] Cyfry(Bonus_1 b, int i)
     {
-        Transform m = (b.Miejsca[i] = Pod(b.transform)).transform;
-        return Enumerable.Range(0, 10).Select(c => Pod(m)).ToArray();
+        Transform m = (b.Miejsca[i] = Dziecko(b.transform)).transform;
+        return Enumerable.Range(0, 10).Select(c => Dziecko(m)).ToArray();
     }
     static string Pokazane(Bonus_1 b) => string.Concat(new[] { b.liczba0, b.liczba1, b.liczba2 }.SelectMany(l => l.Select((g, i) => g.activeInHierarchy ? i + "" : "")));
     [Fact]
@@ -91,7 +90,7 @@ public class UiTests : Scena
         b.liczba0 = Cyfry(b, 0); b.liczba1 = Cyfry(b, 1); b.liczba2 = Cyfry(b, 2);
         b.Aim = b.gameObject.AddComponent<Animation>();
         b.trans = b.transform;
-        b.SpritCoin = Pod(b.transform).transform;
+        b.SpritCoin = Dziecko(b.transform).transform;
         b.Coin = Nowy<Transform>("Coin");
         M.Bonus1Ff(120, Vector3.zero);
         Bonus_1 k = Aktywne<Bonus_1>().Single();

@@ -6,14 +6,6 @@ using Xunit;
 
 public class WalkaTests : Scena
 {
-    static GameObject Dziecko(Component rodzic, float x = 0)
-    {
-        GameObject g = new GameObject("Dziecko");
-        g.transform.parent = rodzic.transform;
-        g.transform.localPosition = new Vector3(x, 0, 0);
-        return g;
-    }
-
     static GameObject Obiekt(int layer)
     {
         return new GameObject("Obiekt") { layer = layer };
