@@ -91,19 +91,22 @@ public class UiTests : Scena
         b.Aim = b.gameObject.AddComponent<Animation>();
         b.trans = b.transform;
         b.SpritCoin = Dziecko(b.transform).transform;
-        b.Coin = Nowy<Transform>("Coin");
+        b.Coin = Nowy<MonetkaUI>("Coin").transform;
         M.Bonus1Ff(120, Vector3.zero);
         Bonus_1 k = Aktywne<Bonus_1>().Single();
         Assert.Equal("120", Pokazane(k));
         Assert.Equal(178, k.SpritCoin.localPosition.x);
         k.gameObject.SendMessage("SpamujMonetke");
         Assert.Equal(120, LewelSpawn.instance.KasaDoPrzekaz);
-        Assert.Equal(1, Ile("Coin"));
+        Assert.Equal(120, M.Coins);
         k.gameObject.SendMessage("Koniec");
         Engine.Run(0.02f);
         M.Bonus1Ff(7, Vector3.zero);
         Assert.Equal("7", Pokazane(k));
         Assert.Equal(98, k.SpritCoin.localPosition.x);
+        k.gameObject.SendMessage("SpamujMonetke");
+        Assert.Equal(127, M.Coins);
+        Assert.Equal(0, Ile("Coin"));
     }
     [Fact]
     public void LabelsFollowTheChosenLanguage()
