@@ -13,6 +13,11 @@ public class FontSetupNumbers : MonoBehaviour {
     {
         // Unity stops coroutines on disable, so ResetujFont could leave the label off.
         Label.enabled = true;
+        // OnEnable can run before Org.instance exists; Start applies the font later.
+        if (Org.instance != null)
+        {
+            UstawFonty();
+        }
         Org.FontCheck += new Org.FontSetupD(Setup);
     }
     void OnDisable()

@@ -132,6 +132,11 @@ public class UiTests : Scena
                 Assert.Equal(j == 1 || j == 6 ? UILabel.Effect.None : UILabel.Effect.Outline, l.effectStyle);
             }
         }
+        n.gameObject.SetActive(false);
+        o.SetupLenguage(1);
+        n.gameObject.SetActive(true);
+        Assert.Same(o.Fonty[1], n.Label.bitmapFont);
+        Assert.Equal(UILabel.Effect.None, n.Label.effectStyle);
     }
     [Fact]
     public void LanguageWindowSetsAndSavesTheLanguage()
