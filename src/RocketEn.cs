@@ -79,6 +79,7 @@ public class RocketEn : MonoBehaviour {
 				Master.instance.Life=Master.instance.Life-2;
 				SprajtObiekt.gameObject.SetActive(false);
 					AudioManager.instance.Audio4S(Master.instance.Audio_Explo,Random.Range(0.89f,1.23f));
+				Master.instance.MiejsceBoom=trans.position;
 				PoolManager.Pools["P"].Spawn(Master.instance.PartikleBomba,trans.position,Quaternion.identity) ;
 				
 				}

@@ -59,6 +59,7 @@ public class StrikeRocket : MonoBehaviour
         Spritee.gameObject.SetActive( false );
         AudioManager.instance.Audio4S(Master.instance.Audio_Explo, Random.Range(0.89f, 1.23f ));
 		Master.BezZwolnienia = true;
+        Master.instance.MiejsceBoom = trans.position;
         PathologicalGames.PoolManager.Pools["P"].Spawn(Master.instance.Bomba, trans.position, Quaternion.identity);
 		CameraT.instance.Shake( Random.Range( 0.5f, 1.7f ), 0.6f );
         PathologicalGames.PoolManager.Pools["P"].Spawn(Master.instance.PartikleDymPuff, trans.position, Quaternion.identity);

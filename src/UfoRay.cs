@@ -161,6 +161,7 @@ public class UfoRay : MonoBehaviour
 					Skrawki.rigidbody2D.angularVelocity = UnityEngine.Random.Range (-550, 550);
 
 					AudioManager.instance.Audio1S (Master.instance.Audio_Explo, UnityEngine.Random.Range (0.78f, 1.45f));
+					Master.instance.MiejsceBoom = this.transform.position;
 					PoolManager.Pools ["P"].Spawn (Master.instance.PartikleBomba, this.transform.position, Quaternion.identity);
 					PoolManager.Pools ["P"].Spawn (Master.instance.PartikleDymPuff, this.transform.position, Quaternion.identity);
 					Master.instance.Bonus1Ff (this.Nagroda, new Vector3 (this.transform.position.x - 0.5f, this.transform.position.y + 0.3f, this.transform.position.z));
@@ -199,6 +200,7 @@ public class UfoRay : MonoBehaviour
 		Master.instance.Bonus1Ff (this.Nagroda, new Vector3 (this.transform.position.x - 0.5f, this.transform.position.y + 0.3f, this.transform.position.z));
 		this.gameObject.SetActive (false);
 		PoolManager.Pools ["P"].Spawn (UfoSkrawki, trans.position, trans.rotation);
+		Master.instance.MiejsceBoom = this.transform.position;
 		PoolManager.Pools ["P"].Spawn (Master.instance.PartikleBomba, this.transform.position, Quaternion.identity);
 		PoolManager.Pools ["P"].Spawn (Master.instance.PartikleDymPuff, this.transform.position, Quaternion.identity);
 		PoolManager.Pools ["P"].Spawn (Master.instance.Bomba, this.transform.position, Quaternion.identity);

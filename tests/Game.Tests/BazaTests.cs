@@ -123,6 +123,7 @@ public class BazaTests : Scena
         u.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(Car.gameObject, Vector2.zero));
         Assert.False(u.gameObject.activeSelf);
         Assert.Equal(1, Ile("Skrawki"));
+        Assert.Equal(u.transform.position, M.MiejsceBoom);
         Assert.Equal(1, Ile("Bonus"));
         Assert.Equal(20, M.Bonus_Score);
         Assert.Single(Gra(M.Audio_Explo));

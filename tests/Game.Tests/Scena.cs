@@ -78,6 +78,16 @@ public abstract class Scena
         return g;
     }
 
+    /// <summary>A strike rocket prefab with no gravity, its trail and its sprite.</summary>
+    protected static StrikeRocket Rakieta()
+    {
+        StrikeRocket r = Nowy<StrikeRocket>("Rakieta");
+        r.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+        r.trail = r.gameObject.AddComponent<TrailRenderer>();
+        r.Spritee = Dziecko(r);
+        return r;
+    }
+
     /// <summary>A copy of the prefab from that pool at the origin, turned by obrot about z.</summary>
     protected static Transform Spawn(Component prefab, string pool = "P", float obrot = 0)
     {

@@ -213,8 +213,10 @@ public class SwiatTests : Scena
     {
         blodSkr p = Nowy<blodSkr>("Krew");
         p.trans = p.transform;
-        M.MiejsceBoom = new Vector3(3, 4, 7);
+        Transform r = Spawn(Rakieta());
+        r.position = new Vector3(-3, 4, 7);
+        Trigger(r, new GameObject("Ziemia") { layer = 28 });
         Transform k = Spawn(p.transform);
-        Blisko(new Vector3(0.6f, 0.8f, 0), k.rotation * Vector3.forward);
+        Blisko(new Vector3(-0.6f, 0.8f, 0), k.rotation * Vector3.forward);
     }
 }

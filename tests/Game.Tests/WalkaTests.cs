@@ -39,11 +39,7 @@ public class WalkaTests : Scena
     [Fact]
     public void StrikeRocketExplodesOnce()
     {
-        StrikeRocket r = Nowy<StrikeRocket>("Rakieta");
-        r.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
-        r.trail = r.gameObject.AddComponent<TrailRenderer>();
-        r.Spritee = Dziecko(r);
-        Transform s = Spawn(r, "P", 90);
+        Transform s = Spawn(Rakieta(), "P", 90);
         Engine.Run(0.1f);
         Assert.Equal(new Vector2(0, 50), s.rigidbody2D.velocity);
         Trigger(s, Obiekt(0));
@@ -158,6 +154,7 @@ public class WalkaTests : Scena
         Trigger(s, Car.gameObject);
         Assert.Equal(5, M.Life);
         Assert.Equal(1, Ile("PartikleBomba"));
+        Assert.Equal(s.position, M.MiejsceBoom);
         float x = s.position.x;
         Engine.Run(0.1f);
         Assert.Equal(x, s.position.x);
