@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 /// <summary>
 /// The reward popup's coin in pool UI: hands the amount that Bonus_1 set over to Master's coins.
 /// </summary>

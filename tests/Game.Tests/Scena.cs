@@ -69,6 +69,12 @@ public abstract class Scena
         return typeof(T) == typeof(Transform) ? g.transform as T : g.AddComponent<T>();
     }
 
+    /// <summary>A new active object on that layer.</summary>
+    protected static GameObject Obiekt(int layer)
+    {
+        return new GameObject("Obiekt") { layer = layer };
+    }
+
     /// <summary>A new active object under rodzic, at local x.</summary>
     protected static GameObject Dziecko(Component rodzic, float x = 0)
     {

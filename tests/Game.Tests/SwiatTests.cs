@@ -215,7 +215,7 @@ public class SwiatTests : Scena
         p.trans = p.transform;
         Transform r = Spawn(Rakieta());
         r.position = new Vector3(-3, 4, 7);
-        Trigger(r, new GameObject("Ziemia") { layer = 28 });
+        Trigger(r, Obiekt(28));
         Transform k = Spawn(p.transform);
         Blisko(new Vector3(-0.6f, 0.8f, 0), k.rotation * Vector3.forward);
     }

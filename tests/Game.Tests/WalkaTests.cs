@@ -6,11 +6,6 @@ using Xunit;
 
 public class WalkaTests : Scena
 {
-    static GameObject Obiekt(int layer)
-    {
-        return new GameObject("Obiekt") { layer = layer };
-    }
-
     static void Wlacz(params Component[] c)
     {
         foreach (Component k in c) k.gameObject.SetActive(true);
