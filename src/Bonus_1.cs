@@ -97,9 +97,9 @@ public class Bonus_1 : MonoBehaviour
 
 
 
-        // Digits come from score's text, so a fractional score would hit '.' and int.Parse would
-        // throw; scores above 999 show only the first three digits.
-        string s = score.ToString();
+        // Digits come from the rounded-up amount's text; scores above 999 show only the first
+        // three digits.
+        string s = kasa.ToString();
 
         Miejsca[0].SetActive(true);
 

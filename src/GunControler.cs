@@ -29,6 +29,13 @@ public class GunControler : MonoBehaviour
 	void OnDisable()
 	{
 		Master.Fire-=Fire;
+		// Disabling stops Przeladuj, so a reload cut short is finished here or the gun stays locked.
+		if(naladuj)
+		{
+			Celowniki[0].SetActive(true);
+			Celowniki[1].SetActive(true);
+			naladuj=false;
+		}
 	}
 	void Fire(bool isFire)
 	{

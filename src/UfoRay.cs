@@ -70,8 +70,8 @@ public class UfoRay : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Pool spawn callback. It clears any capture left from a previous use. StartPoz becomes the
-	/// anchor that Update sways around.
+	/// Pool spawn callback. It clears any capture or crash-sound mute left from a previous use.
+	/// StartPoz becomes the anchor that Update sways around.
 	/// </summary>
 	void OnSpawned ()
 	{
@@ -79,6 +79,7 @@ public class UfoRay : MonoBehaviour
 		this.ObjektWciagany = null;
 		this.Wciagam = false;
 		this.Wsysam = false;
+		this.bylDzwik = false;
 		this.StartPoz = this.transform.position;
 		StartCoroutine (this.CoJakisCZas ());
 

@@ -107,6 +107,8 @@ public class UiTests : Scena
         k.gameObject.SendMessage("SpamujMonetke");
         Assert.Equal(127, M.Coins);
         Assert.Equal(0, Ile("Coin"));
+        k.Score(9.5f, Vector3.zero);
+        Assert.Equal("10", Pokazane(k));
     }
     [Fact]
     public void LabelsFollowTheChosenLanguage()

@@ -180,15 +180,20 @@ public class WalkaTests : Scena
         Trigger(d, wrogowie[2].gameObject);
         Assert.Equal(1, Ile("Kula"));
         Assert.False(g.Celowniki[0].activeSelf);
-        Engine.Run(0.5f);
+        g.gameObject.SetActive(false);
+        g.gameObject.SetActive(true);
+        Assert.True(g.Celowniki[0].activeSelf);
         Trigger(d, wrogowie[2].gameObject);
         Assert.Equal(2, Ile("Kula"));
+        Engine.Run(0.5f);
+        Trigger(d, wrogowie[2].gameObject);
+        Assert.Equal(3, Ile("Kula"));
         Engine.Run(0.6f);
         Assert.Equal(g.celZero, g.SmothT.target);
         Wlacz(wrogowie[2], wrogowie[3]);
         Engine.Run(1.3f);
         Assert.Equal(wrogowie[3].transform, g.SmothT.target);
-        Assert.Equal(5, Ile("Kula"));
+        Assert.Equal(6, Ile("Kula"));
     }
 
     [Fact]
