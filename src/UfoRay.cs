@@ -100,8 +100,7 @@ public class UfoRay : MonoBehaviour
 
 		RysowanieLini (PozStart.position, FinishPunkt.position);
 
-		Vector3 direction = new Vector3 (0f, 0f, 0f);
-		direction = PozStart.TransformDirection (new Vector3 (0f, -1f, 0f));
+		Vector3 direction = PozStart.TransformDirection (new Vector3 (0f, -1f, 0f));
 		// The beam ray is 15 units long, along PozStart's local down. While nothing is being
 		// captured, the beam end follows the hit point, or sits 15 below when nothing is hit.
 		RaycastHit2D hitRay = Physics2D.Raycast (PozStart.position, new Vector2 (direction.x, direction.y), 15, LayerCelWidzi);
@@ -133,7 +132,7 @@ public class UfoRay : MonoBehaviour
 
 		Linia.transform.position = PunktCentra;
 		Linia.transform.eulerAngles = new Vector3 (0f, 0f, aTan);
-		Linia.scale = new Vector2 (-Odleglosc * 1.0f, 2f);
+		Linia.scale = new Vector2 (-Odleglosc, 2f);
 	}
 
 	void OnCollisionEnter2D (Collision2D other)
@@ -220,10 +219,7 @@ public class UfoRay : MonoBehaviour
 		this.FinishPunkt.localPosition = new Vector3 (0, this.FinishPunkt.localPosition.y, 0);
 		float liczba = 0f;
 		IloscSwipow = 0;
-		float MasaObiektu = 0f;
-
-
-		MasaObiektu=ObjektWciagany.mass;
+		float MasaObiektu = ObjektWciagany.mass;
 		if (ObjektWciagany.gameObject.layer == 14) {
 			MasaObiektu=CarControler.instance.Rig.mass;
 		}

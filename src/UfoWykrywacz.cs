@@ -28,8 +28,7 @@ public class UfoWykrywacz : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		Vector3 direction = new Vector3 (0f, 0f, 0f);
-		direction = UfoSkr.PozStart.TransformDirection (new Vector3 (0f, -1f, 0f));
+		Vector3 direction = UfoSkr.PozStart.TransformDirection (new Vector3 (0f, -1f, 0f));
 		RaycastHit2D hitRay = Physics2D.Raycast (UfoSkr.PozStart.position, new Vector2 (direction.x, direction.y), UfoSkr.Odleglosc, MaskaWidzi);
 
 		if (null != hitRay.collider) {

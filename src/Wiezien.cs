@@ -181,7 +181,7 @@ public class Wiezien : MonoBehaviour
 		while (this.gameObject.activeSelf) {
 			yield return new WaitForSeconds (UnityEngine.Random.Range (1.23f, 4.34f));
 			Oczka.SetActive (true);
-			yield return new WaitForSeconds ((0.4f));
+			yield return new WaitForSeconds (0.4f);
 			Oczka.SetActive (false);
 		}
 	}
