@@ -117,7 +117,7 @@ public class Bonus_1 : MonoBehaviour
 
             string U = s[0].ToString();
 
-            int i0 = int.Parse(U); int ok = 0;
+            int i0 = int.Parse(U); int cyfra = 0;
 
             // Coin x offset grows with digit count: 98 for one digit, 137 for two, 178 for three.
             poprawa = 98f;
@@ -126,7 +126,7 @@ public class Bonus_1 : MonoBehaviour
 
             {
 
-                if (ok == i0)
+                if (cyfra == i0)
 
                     item.SetActive(true);
 
@@ -134,7 +134,7 @@ public class Bonus_1 : MonoBehaviour
 
                     item.SetActive(false);
 
-                ok++;
+                cyfra++;
 
             }
 
@@ -146,7 +146,7 @@ public class Bonus_1 : MonoBehaviour
 
             string U = s[1].ToString();
 
-            int i1 = int.Parse(U); int ok = 0;
+            int i1 = int.Parse(U); int cyfra = 0;
 
             poprawa = 137f;
 
@@ -154,7 +154,7 @@ public class Bonus_1 : MonoBehaviour
 
             {
 
-                if (ok == i1)
+                if (cyfra == i1)
 
                     item.SetActive(true);
 
@@ -162,7 +162,7 @@ public class Bonus_1 : MonoBehaviour
 
                     item.SetActive(false);
 
-                ok++;
+                cyfra++;
 
             }
 
@@ -182,7 +182,7 @@ public class Bonus_1 : MonoBehaviour
 
             string U = s[2].ToString();
 
-            int i2 = int.Parse(U); int ok = 0;
+            int i2 = int.Parse(U); int cyfra = 0;
 
             poprawa = 178f;
 
@@ -190,7 +190,7 @@ public class Bonus_1 : MonoBehaviour
 
             {
 
-                if (ok == i2)
+                if (cyfra == i2)
 
                     item.SetActive(true);
 
@@ -198,7 +198,7 @@ public class Bonus_1 : MonoBehaviour
 
                     item.SetActive(false);
 
-                ok++;
+                cyfra++;
 
             }
 

@@ -35,7 +35,7 @@ public class HolderUtitles : MonoBehaviour
 			Wlacz();
 		}
 		IleTegoMam[i]++;
-		int ole=0;
+		int pozycja=0;
 		bool juz=false;
 		foreach (int c in CoMam)
 		{
@@ -44,7 +44,7 @@ public class HolderUtitles : MonoBehaviour
 				juz=true;
 				break;
 			}
-			ole++;
+			pozycja++;
 		}
 		if(!juz)
 		{
@@ -56,7 +56,7 @@ public class HolderUtitles : MonoBehaviour
 		{
 			// Moves an existing id to the end so the newest pickup becomes the shown item, e.g.
 			// [2,5] plus 2 gives [5,2].
-			int p=CoMam[ole];
+			int p=CoMam[pozycja];
 			CoMam.Remove(p);
 			CoMam.Add(p);
 			Odswiez(p);

@@ -18,8 +18,8 @@ public class WiezienSpam : MonoBehaviour
 	{
 		// Each spawn places a random captive at SpamWiez with a z tilt from -90 to 89, because the
 		// int Range excludes its maximum.
-		Transform temp1 = PoolManager.Pools ["Baza"].Spawn (LewelSpawn.instance.Wiezniowie [UnityEngine.Random.Range (0, LewelSpawn.instance.Wiezniowie.Length)], this.SpamWiez.position, Quaternion.identity);
-		temp1.localEulerAngles = new Vector3 (temp1.localEulerAngles.x, temp1.localEulerAngles.y, UnityEngine.Random.Range (-90, 90));
+		Transform wiezien = PoolManager.Pools ["Baza"].Spawn (LewelSpawn.instance.Wiezniowie [UnityEngine.Random.Range (0, LewelSpawn.instance.Wiezniowie.Length)], this.SpamWiez.position, Quaternion.identity);
+		wiezien.localEulerAngles = new Vector3 (wiezien.localEulerAngles.x, wiezien.localEulerAngles.y, UnityEngine.Random.Range (-90, 90));
 		mebPoz = this.SpamMebel.position;
 		StartCoroutine (SpamujMeble ());
 	}
